@@ -62,6 +62,7 @@ namespace Shape_Mapper
     {
       _shape.PlotList.Clear();
       _refLineList.Clear();
+      _lastPointInShape = new Point(-1, -1);
       OnShapeChanged();
       this.Invalidate();
     }
@@ -182,7 +183,7 @@ namespace Shape_Mapper
 
     public void DeleteNearestRefLine()
     {
-      for (int i = 0; i < _refLineList.Count; ++i)
+      for (int i = _refLineList.Count - 1; i >= 0; --i)
       {
         if (_refLineList[i].EndPlot.GetLocation(this) == _nearestGridLock
           || _refLineList[i].StartPlot.GetLocation(this) == _nearestGridLock)

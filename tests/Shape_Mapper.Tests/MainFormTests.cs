@@ -161,9 +161,11 @@ namespace Shape_Mapper.Tests
     {
       Click(MouseButtons.Right, 1, 1);
       Click(MouseButtons.Right, 4, 5);
+      Click(MouseButtons.Right, 4, 5);
+      Click(MouseButtons.Right, 7, 1);
       Click(MouseButtons.Right, 1, 6);
       Click(MouseButtons.Right, 2, 6);
-      Assert.Equal(2, RefLines().Count);
+      Assert.Equal(3, RefLines().Count);
       Assert.True(RefLines().All(l => l.Complete));
       Assert.Empty(Vertices());
 
@@ -184,6 +186,9 @@ namespace Shape_Mapper.Tests
       Assert.Empty(Vertices());
       Assert.Empty(RefLines());
       Assert.Equal(string.Empty, Code());
+
+      Click(MouseButtons.Left, 4, 5);
+      Assert.Equal(new[] { new Point(4, 5) }, Vertices());
     }
 
     [Fact]
