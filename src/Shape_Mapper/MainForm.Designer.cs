@@ -61,7 +61,7 @@ namespace Shape_Mapper
           this.nudGridDim.Size = new System.Drawing.Size(76, 20);
           this.nudGridDim.TabIndex = 1;
           this.nudGridDim.Value = new decimal(new int[] {
-            2,
+            6,
             0,
             0,
             0});

@@ -19,7 +19,8 @@ namespace Shape_Mapper
 
     protected override void OnClosing(CancelEventArgs e)
     {
-      Properties.Settings.Default.GridDim = grid.VertexDimension;
+      Properties.Settings.Default.GridDim = grid.GridDimension;
+      Properties.Settings.Default.Save();
       base.OnClosing(e);
     }
     protected override void OnKeyDown(KeyEventArgs e)

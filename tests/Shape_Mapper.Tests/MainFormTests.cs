@@ -122,6 +122,27 @@ namespace Shape_Mapper.Tests
     }
 
     [Fact]
+    public void GridDimension_IsRememberedBetweenRuns()
+    {
+      int saved = Properties.Settings.Default.GridDim;
+      try
+      {
+        ((NumericUpDown)_form.Controls["nudGridDim"]).Value = 2;
+        _form.Close();
+        Properties.Settings.Default.Reload();
+        using (MainForm next = new MainForm())
+        {
+          Assert.Equal(2, ((Grid)next.Controls["grid"]).GridDimension);
+        }
+      }
+      finally
+      {
+        Properties.Settings.Default.GridDim = saved;
+        Properties.Settings.Default.Save();
+      }
+    }
+
+    [Fact]
     public void Hover_SnapsToNearestIntersection()
     {
       Move(At(3, 4) + new Size(4, -3));
