@@ -33,6 +33,7 @@ namespace Shape_Mapper
           this.txtShapeCode = new System.Windows.Forms.TextBox();
           this.btnClear = new System.Windows.Forms.Button();
           this.btnSetBgImage = new System.Windows.Forms.Button();
+          this.btnSaveShape = new System.Windows.Forms.Button();
           this.grid = new Shape_Mapper.Grid();
           System.Windows.Forms.Label label1;
           label1 = new System.Windows.Forms.Label();
@@ -115,6 +116,17 @@ namespace Shape_Mapper
           this.btnSetBgImage.UseVisualStyleBackColor = true;
           this.btnSetBgImage.Click += new System.EventHandler(this.btnSetBgImage_Click);
           // 
+          // btnSaveShape
+          // 
+          this.btnSaveShape.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+          this.btnSaveShape.Location = new System.Drawing.Point(371, 12);
+          this.btnSaveShape.Name = "btnSaveShape";
+          this.btnSaveShape.Size = new System.Drawing.Size(75, 23);
+          this.btnSaveShape.TabIndex = 7;
+          this.btnSaveShape.Text = "Save Shape";
+          this.btnSaveShape.UseVisualStyleBackColor = true;
+          this.btnSaveShape.Click += new System.EventHandler(this.btnSaveShape_Click);
+          // 
           // grid
           // 
           this.grid.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
@@ -135,6 +147,7 @@ namespace Shape_Mapper
           this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
           this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
           this.ClientSize = new System.Drawing.Size(688, 706);
+          this.Controls.Add(this.btnSaveShape);
           this.Controls.Add(this.btnSetBgImage);
           this.Controls.Add(this.btnClear);
           this.Controls.Add(label1);
@@ -159,6 +172,7 @@ namespace Shape_Mapper
         private System.Windows.Forms.TextBox txtShapeCode;
         private System.Windows.Forms.Button btnClear;
         private System.Windows.Forms.Button btnSetBgImage;
+        private System.Windows.Forms.Button btnSaveShape;
 
     }
 }

@@ -105,7 +105,9 @@ namespace Shape_Mapper
 
           foreach (Point pt in grid.Shape.GetPlotPoints(grid))
           {
+            sb.AppendLine(pt.X + "," + pt.Y);
           }
+          File.WriteAllText(dlgSave.FileName, sb.ToString());
         }
       }
     }

@@ -233,5 +233,17 @@ namespace Shape_Mapper.Tests
       ((Button)_form.Controls["btnSetBgImage"]).PerformClick();
       Assert.Equal(new Size(4, 3), _grid.BackgroundImage.Size);
     }
+
+    [Fact]
+    public void SaveShape_WritesThePlottedPoints()
+    {
+      Click(MouseButtons.Left, 1, 1);
+      Click(MouseButtons.Left, 4, 1);
+      Click(MouseButtons.Left, 4, 5);
+      string file = Path.Combine(_dir, "shape.shp");
+      Answer(FileName(file));
+      ((Button)_form.Controls["btnSaveShape"]).PerformClick();
+      Assert.Equal(new[] { At(1, 1), At(4, 1), At(4, 5) }.Select(p => p.X + "," + p.Y), File.ReadAllLines(file));
+    }
   }
 }
