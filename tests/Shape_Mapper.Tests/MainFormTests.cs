@@ -59,6 +59,13 @@ namespace Shape_Mapper.Tests
       Call(_grid, "OnMouseClick", new MouseEventArgs(button, 1, location.X, location.Y, 0));
     }
 
+    void PlotShape()
+    {
+      Click(MouseButtons.Left, 1, 1);
+      Click(MouseButtons.Left, 4, 1);
+      Click(MouseButtons.Left, 4, 5);
+    }
+
     List<Point> Vertices()
     {
       return _grid.Shape.PlotList.Select(p => p.GridPoint).ToList();
@@ -154,9 +161,7 @@ namespace Shape_Mapper.Tests
     [Fact]
     public void LeftClicks_AddVerticesAndTakeBackTheLast()
     {
-      Click(MouseButtons.Left, 1, 1);
-      Click(MouseButtons.Left, 4, 1);
-      Click(MouseButtons.Left, 4, 5);
+      PlotShape();
       Assert.Equal(new[] { new Point(1, 1), new Point(4, 1), new Point(4, 5) }, Vertices());
       Click(MouseButtons.Left, 1, 1);
       Assert.Equal(3, Vertices().Count);
@@ -168,9 +173,7 @@ namespace Shape_Mapper.Tests
     public void ShapeCode_ListsVerticesAsFractionsOfTheGrid()
     {
       ((NumericUpDown)_form.Controls["nudGridDim"]).Value = 10;
-      Click(MouseButtons.Left, 1, 1);
-      Click(MouseButtons.Left, 4, 1);
-      Click(MouseButtons.Left, 4, 5);
+      PlotShape();
       Assert.Equal("PointF[] points = new PointF[]\r\n{\r\n"
         + "new PointF(rect.X + rect.Width * 0.1f, rect.Y + rect.Height * 0.1f), \r\n"
         + "new PointF(rect.X + rect.Width * 0.4f, rect.Y + rect.Height * 0.1f), \r\n"
@@ -198,9 +201,7 @@ namespace Shape_Mapper.Tests
     [Fact]
     public void Clear_EmptiesShapeLinesAndCode()
     {
-      Click(MouseButtons.Left, 1, 1);
-      Click(MouseButtons.Left, 4, 1);
-      Click(MouseButtons.Left, 4, 5);
+      PlotShape();
       Click(MouseButtons.Right, 1, 6);
       Click(MouseButtons.Right, 2, 6);
       ((Button)_form.Controls["btnClear"]).PerformClick();
@@ -237,9 +238,7 @@ namespace Shape_Mapper.Tests
     [Fact]
     public void SaveShape_WritesThePlottedPoints()
     {
-      Click(MouseButtons.Left, 1, 1);
-      Click(MouseButtons.Left, 4, 1);
-      Click(MouseButtons.Left, 4, 5);
+      PlotShape();
       string file = Path.Combine(_dir, "shape.shp");
       Answer(FileName(file));
       ((Button)_form.Controls["btnSaveShape"]).PerformClick();
