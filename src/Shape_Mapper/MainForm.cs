@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -53,8 +54,8 @@ namespace Shape_Mapper
         Point pt = pts[i];
         float x = (float)Math.Round((double)pt.X / grid.Width, 2);
         float y = (float)Math.Round((double)pt.Y / grid.Height, 2);
-        string xStr = "rect.X + rect.Width * " + x + "f";
-        string yStr = "rect.Y + rect.Height * " + y + "f";
+        string xStr = "rect.X + rect.Width * " + x.ToString(CultureInfo.InvariantCulture) + "f";
+        string yStr = "rect.Y + rect.Height * " + y.ToString(CultureInfo.InvariantCulture) + "f";
         str.Append(string.Format("new PointF({0}, {1}), ", xStr, yStr) + "\r\n");
       }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -173,7 +174,17 @@ namespace Shape_Mapper.Tests
     public void ShapeCode_ListsVerticesAsFractionsOfTheGrid()
     {
       ((NumericUpDown)_form.Controls["nudGridDim"]).Value = 10;
-      PlotShape();
+      //A locale with a decimal comma still gets C# numbers
+      CultureInfo culture = CultureInfo.CurrentCulture;
+      CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+      try
+      {
+        PlotShape();
+      }
+      finally
+      {
+        CultureInfo.CurrentCulture = culture;
+      }
       Assert.Equal("PointF[] points = new PointF[]\r\n{\r\n"
         + "new PointF(rect.X + rect.Width * 0.1f, rect.Y + rect.Height * 0.1f), \r\n"
         + "new PointF(rect.X + rect.Width * 0.4f, rect.Y + rect.Height * 0.1f), \r\n"
