@@ -140,7 +140,7 @@ namespace Shape_Mapper
           this.grid.Size = new System.Drawing.Size(661, 518);
           this.grid.TabIndex = 0;
           this.grid.VertexDimension = 10;
-          this.grid.ShapeChanged += new System.EventHandler(this.grid_PointAdded);
+          this.grid.ShapeChanged += new System.EventHandler(this.grid_ShapeChanged);
           // 
           // MainForm
           // 

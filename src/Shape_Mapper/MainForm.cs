@@ -64,7 +64,7 @@ namespace Shape_Mapper
       return str.ToString();
     }
 
-    private void grid_PointAdded(object sender, EventArgs e)
+    private void grid_ShapeChanged(object sender, EventArgs e)
     {
 
       txtShapeCode.Text = ShapeToDefiningCode(grid.Shape.GetPlotPoints(grid));
