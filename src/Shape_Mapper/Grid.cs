@@ -159,13 +159,13 @@ namespace Shape_Mapper
       int minMagDist = int.MaxValue;
       Point closest = new Point(-1, -1);
 
-      for (int y = 0; y <= _gridDimension; ++y)
+      for (int x = 0; x <= _gridDimension; ++x)
       {
-        for (int x = 0; x <= _gridDimension; ++x)
+        for (int y = 0; y <= _gridDimension; ++y)
         {
           //Rounding plus 0.5 for integer casting.
-          int gridX = (int)(y * xStep + 0.5);
-          int gridY = (int)(x * yStep + 0.5);
+          int gridX = (int)(x * xStep + 0.5);
+          int gridY = (int)(y * yStep + 0.5);
 
           Point gridPoint = new Point(gridX, gridY);
           int xDist = Math.Abs(gridPoint.X - pos.X);
