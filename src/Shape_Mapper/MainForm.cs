@@ -47,11 +47,9 @@ namespace Shape_Mapper
       StringBuilder str = new StringBuilder();
       str.Append("PointF[] points = new PointF[]\r\n{\r\n");
 
-      Point[] pts = grid.Shape.GetPlotPoints(grid);
-
-      for (int i = 0; i < pts.Length; ++i)
+      for (int i = 0; i < shape.Length; ++i)
       {
-        Point pt = pts[i];
+        Point pt = shape[i];
         float x = (float)Math.Round((double)pt.X / grid.Width, 2);
         float y = (float)Math.Round((double)pt.Y / grid.Height, 2);
         string xStr = "rect.X + rect.Width * " + x.ToString(CultureInfo.InvariantCulture) + "f";

@@ -31,7 +31,7 @@ namespace Shape_Mapper
     public void DrawShapeOutline(Grid grid)
     {
       Point[] plots = this.GetPlotPoints(grid);
-      grid.BackBuffer.DrawPolygon(_shapeLine, plots.ToArray());
+      grid.BackBuffer.DrawPolygon(_shapeLine, plots);
     }
 
     public void DrawShapeNodes(Grid grid)
